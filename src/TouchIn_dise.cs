@@ -47,8 +47,7 @@ public class TouchIn_dise : MonoBehaviour
 	private System.Collections.IEnumerator rolling()
 	{
 		PlayerPrefs.SetInt("Play_times", PlayerPrefs.GetInt("Play_times", 0) + 1);
-		// Rolling state clears after three seconds; each double tap starts its own coroutine, so
-		// overlapping rolls can clear the flag early.
+		// Rolling state clears after three seconds.
 		yield return new WaitForSeconds(3f);
 		UC.is_rolling = false;
 	}
@@ -70,6 +69,10 @@ public class TouchIn_dise : MonoBehaviour
 			auto_bt.SetTrigger("colid");
 			is_touched_auto = false;
 		}
+		if (tapCount > 0)
+		{
+			doubleTapTimer += Time.deltaTime;
+		}
 		if (Input.touchCount <= 0)
 		{
 			return;
@@ -78,12 +81,10 @@ public class TouchIn_dise : MonoBehaviour
 		Ray ray = GetComponent<Camera>().ScreenPointToRay(touch.position);
 		if (touch.phase == TouchPhase.Began)
 		{
-			if (tapCount > 0)
+			if (doubleTapTimer > 0.5f)
 			{
-				// doubleTapTimer only advances on Began frames while a tap is pending, so it
-				// counts time between taps only roughly; the 0.5 s reset below discards a stale
-				// first tap.
-				doubleTapTimer += Time.deltaTime;
+				doubleTapTimer = 0f;
+				tapCount = 0;
 			}
 			if (Physics.Raycast(ray, out hit))
 			{
@@ -112,14 +113,10 @@ public class TouchIn_dise : MonoBehaviour
 						DC.tmp++;
 						is_touched_auto = true;
 						UC.is_rolling = true;
+						StopAllCoroutines();
 						StartCoroutine(rolling());
 					}
 				}
-				doubleTapTimer = 0f;
-				tapCount = 0;
-			}
-			if (doubleTapTimer > 0.5f)
-			{
 				doubleTapTimer = 0f;
 				tapCount = 0;
 			}
@@ -128,11 +125,10 @@ public class TouchIn_dise : MonoBehaviour
 		{
 			DC.force = Vector3.zero;
 			is_auto = false;
+			TapTimer = 0f;
 		}
 		if (touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved)
 		{
-			// TapTimer is never reset on touch end, so held time accumulates across separate
-			// presses until it passes 0.5 s.
 			TapTimer += Time.deltaTime;
 			if (TapTimer > 0.5f)
 			{
