@@ -18,7 +18,7 @@ public class TouchIn_diseTests
 	{
 		Program.Lay();
 		int plays = PlayerPrefs.GetInt("Play_times", 0);
-		Assert.StartsWith("rolls=0", Run("0.1 Began 0 0", "0.6 Began 0 0"));
+		Assert.StartsWith("rolls=0", Run("0.1 Began 0 0", "0.6", "0.1 Began 0 0"));
 		Assert.Equal($"rolls=1 rolling=True plays={plays + 1} trigger= locked=", Run("0.1 Began 0 0"));
 		Assert.EndsWith("trigger=colid locked=", Run("0.8"));
 		Assert.StartsWith("rolls=2 rolling=True", Run("0.1 Began 0 0", "0.1 Began 0 0"));
